@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class ItweenEffect : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        iTween.RotateTo(gameObject, iTween.Hash(
+               "z", -3f,
+               "time", 0.7f,
+               "easetype", iTween.EaseType.linear,
+               "oncomplete", "onComplete",
+               "oncompletetarget", gameObject
+           ));
+    }
+    public void onComplete()
+    {
+        iTween.RotateTo(gameObject, iTween.Hash(
+            "z", +3f,
+            "time", 0.7f,
+            "easetype", iTween.EaseType.linear,
+            "oncomplete", "Start",
+            "oncompletetarget", gameObject
+        ));
+    }
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

@@ -1,0 +1,169 @@
+using UnityEngine;
+
+public class ThermaMeterScript : MonoBehaviour
+{
+	public GameObject StarParticles;
+
+	public GameObject Stetho;
+
+	public GameObject Tray;
+
+	public GameObject ThermaMeterPoint;
+
+	public GameObject ThermoBar;
+
+	private Vector3 ScreenPoint;
+
+	private Vector3 Offset;
+
+	private bool IsDone;
+
+	private bool isDragging = false;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	private void OnMouseDown()
+	{
+		if (!IsDone)
+		{
+			iTween.ScaleTo(base.gameObject, iTween.Hash(new object[]
+			{
+				"x",
+				0.60f,
+				"y",
+				0.60f,
+				"time",
+				0.10f,
+				"easetype",
+				iTween.EaseType.linear
+			}));
+			iTween.RotateTo(base.gameObject, iTween.Hash(new object[]
+			{
+				"z",
+				0f,
+				"time",
+				0.5f,
+				"easetype",
+				iTween.EaseType.linear
+			}));
+			ThermaMeterPoint.SetActive(true);
+			base.gameObject.GetComponent<ScaleTo>().enabled = false;
+			ScreenPoint = Camera.main.WorldToScreenPoint(base.gameObject.transform.position);
+			Offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f));
+		}
+	}
+
+	private void OnMouseUp()
+	{
+		ThermaMeterPoint.SetActive(false);
+		if (!IsDone)
+		{
+			base.gameObject.GetComponent<ScaleTo>().enabled = true;
+			iTween.ScaleTo(base.gameObject, iTween.Hash(new object[]
+			{
+				"x",
+				0.60f,
+				"y",
+				0.60f,
+				"time",
+				0.10f,
+				"easetype",
+				iTween.EaseType.linear
+			}));
+			iTween.RotateTo(base.gameObject, iTween.Hash(new object[]
+			{
+				"z",
+				-60.0f,
+				"time",
+				0.5f,
+				"easetype",
+				iTween.EaseType.linear
+			}));
+			GameObject gameObject = base.gameObject;
+			Vector3 position = new Vector3(-1.84f, -2.68f, 0f);
+			gameObject.transform.position = position;
+		}
+	}
+
+	private void OnMouseDrag()
+	{
+		if (!isDragging)
+		{
+			Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f);
+			Vector3 vector = Camera.main.ScreenToWorldPoint(position) + Offset;
+			base.transform.position = vector;
+			if (base.gameObject.GetComponent<BoxCollider>().bounds.Intersects(ThermaMeterPoint.GetComponent<BoxCollider>().bounds))
+			{
+				base.gameObject.GetComponent<AudioSource>().enabled = true;
+				IsDone = true;
+				isDragging = true;
+				ThermaMeterPoint.SetActive(false);
+				GameObject gameObject = base.gameObject;
+				Vector3 position2 = new Vector3(-0.19f, 1.45f, 0f);
+				gameObject.transform.position = position2;
+				iTween.ScaleTo(ThermoBar.transform.GetChild(0).gameObject, iTween.Hash(new object[]
+				{
+					"y",
+					1f,
+					"time",
+					1.5f,
+					"easetype",
+					iTween.EaseType.linear,
+					"oncomplete",
+					"onComplete",
+					"oncompletetarget",
+					base.gameObject
+				}));
+			}
+		}
+	}
+
+	public void onComplete()
+	{
+		base.gameObject.GetComponent<AudioSource>().enabled = false;
+		GameObject gameObject = base.gameObject;
+		Vector3 position = new Vector3(-2.49f, -2.68f, 0f);
+		gameObject.transform.position = position;
+		iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+		{
+			"x",
+			-5f,
+			"time",
+			0.5f,
+			"easetype",
+			iTween.EaseType.linear
+		}));
+		ThermoBar.SetActive(false);
+		iTween.MoveTo(Tray, iTween.Hash(new object[]
+		{
+			"x",
+			-5f,
+			"time",
+			1f,
+			"easetype",
+			iTween.EaseType.linear,
+			"oncomplete",
+			"onDone",
+			"oncompletetarget",
+			base.gameObject
+		}));
+		StarParticles.SetActive(true);
+	}
+
+	public void onDone()
+	{
+		StarParticles.SetActive(false);
+		GameObject gameObject = base.gameObject;
+		Vector3 position = new Vector3(-8.0f, -2.6f, 0f);
+		gameObject.transform.position = position;
+		base.gameObject.SetActive(false);
+		Stetho.GetComponent<Animator>().enabled = true;
+		GameManager.Instance.Stetho = true;
+	}
+}
