@@ -15,7 +15,7 @@ public class Emergency : MonoBehaviour
 
 	private void Start()
 	{
-		DMAD.Instance.LogEvent("EmergencyScene");
+		RALNELOR.Instance.LogEvent("EmergencyScene");
 		iTween.RotateTo(WeightClock.transform.GetChild(0).gameObject, iTween.Hash(new object[]
 		{
 			"z",

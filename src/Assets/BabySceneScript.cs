@@ -8,7 +8,7 @@ public class BabySceneScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		DMAD.Instance.LogEvent ("BabyScene");
+		RALNELOR.Instance.LogEvent ("BabyScene");
 		AdsCalling.Instance.ShowCrossPromotion ();
 		if (GameManager.Instance.Character == 0) {
 			Baby1.SetActive (true);

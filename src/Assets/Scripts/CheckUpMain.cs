@@ -28,7 +28,7 @@ public class CheckUpMain : MonoBehaviour
 
     void Start()
     {
-        DMAD.Instance.LogEvent("CheckUpScene");
+        RALNELOR.Instance.LogEvent("CheckUpScene");
         iTween.MoveTo(ToolsScroller,iTween.Hash("x",-2.34f,"time", 1f, "easetype", iTween.EaseType.linear));
         GameManager.Instance.Injection = false;
         if(GameManager.Instance.Character==0)

@@ -9,7 +9,7 @@ public class FruitMain : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        DMAD.Instance.LogEvent("FruiteScene");
+        RALNELOR.Instance.LogEvent("FruiteScene");
 
         if (GameManager.Instance.Character == 0)
         {
