@@ -54,10 +54,12 @@ public abstract class Stage
     }
 
     // Pressed on the object, dragged with the pointer onto the target, released there.
-    protected static void Drag(GameObject go, GameObject target)
+    protected static void Drag(GameObject go, GameObject target) => Drag(go, target.transform.position);
+
+    protected static void Drag(GameObject go, Vector3 to)
     {
         Down(go);
-        Input.mousePosition = target.transform.position;
+        Input.mousePosition = to;
         go.SendMessage("OnMouseDrag");
         go.SendMessage("OnMouseUp");
     }

@@ -138,8 +138,10 @@ namespace UnityEngine
             return c;
         }
 
+        // Not sent to inactive objects.
         public void SendMessage(string methodName, object value = null)
         {
+            if (!activeInHierarchy) return;
             foreach (Component c in components.ToArray())
                 if (c is MonoBehaviour mb && !mb.removed) Host.Call(mb, methodName, value);
         }
