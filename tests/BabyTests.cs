@@ -14,8 +14,6 @@ public class BabyTests : Stage
         return tool;
     }
 
-    static GameObject Point(string name, float x, float y, bool active = false) => At(Obj(name, null, active, typeof(BoxCollider)), x, y);
-
     public BabyTests()
     {
         stars = Obj("Stars", null, false);
@@ -141,8 +139,7 @@ public class BabyTests : Stage
 
         main.BackButton();
         Assert.True(main.PopUp.activeSelf);
-        Host.Press(KeyCode.Escape);
-        Host.Frame();
+        PressEscape();
         Assert.False(main.PopUp.activeSelf);
         main.NextAfterNipFunc();
         Assert.Equal(9, ActiveScene);

@@ -15,8 +15,6 @@ public class CheckUpTests : Stage
         return tool.AddComponent<T>();
     }
 
-    static GameObject Point(string name, float x, float y, bool active = false) => At(Obj(name, null, active, typeof(BoxCollider)), x, y);
-
     public CheckUpTests()
     {
         tray = Obj("Tray");
@@ -191,8 +189,7 @@ public class CheckUpTests : Stage
 
         main.BackButton();
         Assert.True(main.PopUp.activeSelf);
-        Host.Press(KeyCode.Escape);
-        Host.Frame();
+        PressEscape();
         Assert.False(main.PopUp.activeSelf);
         main.onYesClick();
         Assert.Equal(2, ActiveScene);

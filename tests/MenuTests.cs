@@ -49,8 +49,7 @@ public class MenuTests : Stage
         Assert.Contains("MainMenu", RALNELOR.Instance.Events);
         Assert.Equal(0, AdsCalling.Instance.Interstitials);
 
-        Host.Press(KeyCode.Escape);
-        Host.Frame();
+        PressEscape();
         Assert.True(exit.activeSelf);
         menu.ExitPanel();
         Assert.False(exit.activeSelf);
@@ -99,11 +98,9 @@ public class MenuTests : Stage
         }
         Assert.Equal(1, AdsCalling.Instance.Interstitials);
 
-        Host.Press(KeyCode.Escape);
-        Host.Frame();
+        PressEscape();
         Assert.True(popup.activeSelf);
-        Host.Press(KeyCode.Escape);
-        Host.Frame();
+        PressEscape();
         Assert.False(popup.activeSelf);
 
         selection.BabyScene();

@@ -45,6 +45,15 @@ public abstract class Stage
         return parent;
     }
 
+    // A target point's collider, hidden until its tool is picked up unless active.
+    protected static GameObject Point(string name, float x, float y, bool active = false) => At(Obj(name, null, active, typeof(BoxCollider)), x, y);
+
+    protected static void PressEscape()
+    {
+        Host.Press(KeyCode.Escape);
+        Host.Frame();
+    }
+
     protected static GameObject Child(GameObject go, int index) => go.transform.GetChild(index).gameObject;
 
     protected static void Down(GameObject go)

@@ -44,8 +44,7 @@ public class StoryTests : Stage
         for (int i = 0; i < 8; i++) Assert.Equal(i == 0 || i == 5, Child(last.Character, i).activeSelf);
         last.NextPatient();
         Assert.True(last.exitpopup.activeSelf);
-        Host.Press(KeyCode.Escape);
-        Host.Frame();
+        PressEscape();
         Assert.False(last.exitpopup.activeSelf);
         last.onYesClick();
         Assert.Equal(2, ActiveScene);
