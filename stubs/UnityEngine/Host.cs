@@ -65,7 +65,7 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in Behaviours())
                 if (mb.enabled && !mb.started) { mb.started = true; Call(mb, "Start", null); }
             foreach (MonoBehaviour mb in Behaviours())
-                if (mb.enabled && mb.started && IsLive(mb)) Call(mb, "Update", null);
+                if (mb.enabled && mb.started) Call(mb, "Update", null);
             clock += FrameTime;
             foreach (var timer in timers.Where(t => t.due <= clock + 1e-6).ToList())
             {
@@ -104,6 +104,7 @@ namespace UnityEngine
             method.Invoke(mb, BindingFlags.DoNotWrapExceptions, null, args, null);
         }
 
+        // Checked as each one comes up, so that what an earlier call removed or hid is skipped.
         static IEnumerable<MonoBehaviour> Behaviours()
         {
             foreach (Component c in Live(typeof(MonoBehaviour)).ToList())

@@ -86,13 +86,11 @@ namespace UnityEngine
     {
     }
 
+    // Sound is the device's part: nothing is played here.
     public class AudioSource : Behaviour
     {
-        public bool isPlaying;
-
         public void Play()
         {
-            isPlaying = true;
         }
     }
 
