@@ -58,7 +58,7 @@ public class MiniGameTests : Stage
     [Fact]
     public void GermsWanderInTheirBoxLoseHealthPerHitAndTheTimerEndsTheGame()
     {
-        // At 0.05 a frame the wanderer needs 50 frames to reach the fire's column (x -1 and less); the shot lands in about 30.
+        // At 0.05 a frame the wanderer needs 60 frames to reach the fire's column (x -1 and less); the shot lands in about 30.
         GameObject wanderer = Germ(2f, 1.5f, 1f, 0.05f), target = Germ(-2f, 3f, 0.5f);
         Timer timer = Obj("Timer", null, true, typeof(Timer)).GetComponent<Timer>();
         timer.timer = Obj("Text").AddComponent<tk2dTextMesh>();
