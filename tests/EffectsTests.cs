@@ -73,9 +73,9 @@ public class EffectsTests : Stage
         Host.Frame();
         SceneManager.LoadScene(2);
         Assert.Same(first, GameObject.Find("Music"));
-        GameObject second = Obj("Music", null, true, typeof(MusicControllar));
+        Obj("Music", null, true, typeof(MusicControllar));
         Host.Frame();
         Assert.Single(Object.FindObjectsOfType<MusicControllar>());
-        Assert.Same(second, GameObject.Find("Music"));
+        Assert.Same(first, GameObject.Find("Music"));
     }
 }

@@ -54,6 +54,7 @@ public class CottonDrag : MonoBehaviour {
 			DustEffect.GetComponent<tk2dSprite>().color = new Color(1,1,1, DustEffect.GetComponent<tk2dSprite>().color.a - 0.005f);
 			Pbar.transform.GetChild (0).transform.localScale = new Vector3 (1, Pbar.transform.GetChild (0).transform.localScale.y + 0.005f, 1);
 			if (Mathf.FloorToInt (Pbar.transform.GetChild (0).transform.localScale.y+0.005f) == 1) {
+				IsDone = isDragging = true;
 				gameObject.transform.position = new Vector3 (0f, -3.45f, 0f);
 				iTween.MoveTo(gameObject,iTween.Hash("x",-5.0f,"time",0.5f,"easetype",iTween.EaseType.linear,"oncomplete","onDone","oncompletetarget",gameObject));
 				Pbar.SetActive (false);

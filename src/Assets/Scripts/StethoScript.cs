@@ -82,7 +82,6 @@ public class StethoScript : MonoBehaviour
          Mask.GetComponent<Animator>().enabled=true;
          GameManager.Instance.Mask = true;
         iTween.MoveTo(StethoMachine, iTween.Hash("x", 5f, "time", 0.5f, "easetype",  iTween.EaseType.linear));
-        gameObject.SetActive(false);
 
         iTween.ScaleTo(gameObject,iTween.Hash("x",0.7f,"y",0.7f,"time", 0.5f, "easetype",  iTween.EaseType.linear));
         gameObject.transform.position = new Vector3(-3.14f, -4.87f, 0);

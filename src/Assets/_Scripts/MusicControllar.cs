@@ -12,9 +12,11 @@ public class MusicControllar : MonoBehaviour
         {
             if (_Instance[i] != this)
             {
-                Destroy(_Instance[i].gameObject);
+                Destroy(gameObject);
+                return;
             }
         }
+        Instance = this;
         DontDestroyOnLoad(this.gameObject);
     }
     private void InstantiateController()
