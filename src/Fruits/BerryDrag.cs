@@ -32,9 +32,9 @@ public class BerryDrag : MonoBehaviour
 	{
 		if (!IsDone)
 		{
-			ScreenPoint = Camera.main.WorldToScreenPoint(base.gameObject.transform.position);
-			Offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f));
-			base.gameObject.GetComponent<ScaleTo>().enabled = false;
+			ScreenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
+			Offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f));
+			gameObject.GetComponent<ScaleTo>().enabled = false;
 		}
 	}
 
@@ -42,10 +42,8 @@ public class BerryDrag : MonoBehaviour
 	{
 		if (!IsDone)
 		{
-			GameObject gameObject = base.gameObject;
-			Vector3 position = new Vector3(0.44f, -3.63f, 0f);
-			gameObject.transform.position = position;
-			base.gameObject.GetComponent<ScaleTo>().enabled = true;
+			gameObject.transform.position = new Vector3(0.44f, -3.63f, 0f);
+			gameObject.GetComponent<ScaleTo>().enabled = true;
 		}
 	}
 
@@ -53,10 +51,10 @@ public class BerryDrag : MonoBehaviour
 	{
 		if (!isDragging)
 		{
-			Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f);
-			Vector3 vector = Camera.main.ScreenToWorldPoint(position) + Offset;
-			base.transform.position = vector;
-			if (base.gameObject.GetComponent<BoxCollider>().bounds.Intersects(BerryObj.GetComponent<BoxCollider>().bounds) && BerryObj.GetComponent<BoxCollider>().enabled)
+			Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f);
+			Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + Offset;
+			transform.position = curPosition;
+			if (gameObject.GetComponent<BoxCollider>().bounds.Intersects(BerryObj.GetComponent<BoxCollider>().bounds) && BerryObj.GetComponent<BoxCollider>().enabled)
 			{
 				GameManager.Instance.FruitEatCount++;
 				Debug.Log(GameManager.Instance.FruitEatCount);
@@ -65,8 +63,8 @@ public class BerryDrag : MonoBehaviour
 					NextButton.SetActive(true);
 					GameManager.Instance.FruitEatCount = 0;
 				}
-				base.gameObject.SetActive(false);
-				iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+				gameObject.SetActive(false);
+				iTween.MoveTo(gameObject, iTween.Hash(new object[]
 				{
 					"x",
 					7f,

@@ -32,7 +32,7 @@ public class ThermaMeterScript : MonoBehaviour
 	{
 		if (!IsDone)
 		{
-			iTween.ScaleTo(base.gameObject, iTween.Hash(new object[]
+			iTween.ScaleTo(gameObject, iTween.Hash(new object[]
 			{
 				"x",
 				0.60f,
@@ -43,7 +43,7 @@ public class ThermaMeterScript : MonoBehaviour
 				"easetype",
 				iTween.EaseType.linear
 			}));
-			iTween.RotateTo(base.gameObject, iTween.Hash(new object[]
+			iTween.RotateTo(gameObject, iTween.Hash(new object[]
 			{
 				"z",
 				0f,
@@ -53,9 +53,9 @@ public class ThermaMeterScript : MonoBehaviour
 				iTween.EaseType.linear
 			}));
 			ThermaMeterPoint.SetActive(true);
-			base.gameObject.GetComponent<ScaleTo>().enabled = false;
-			ScreenPoint = Camera.main.WorldToScreenPoint(base.gameObject.transform.position);
-			Offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f));
+			gameObject.GetComponent<ScaleTo>().enabled = false;
+			ScreenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
+			Offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f));
 		}
 	}
 
@@ -64,8 +64,8 @@ public class ThermaMeterScript : MonoBehaviour
 		ThermaMeterPoint.SetActive(false);
 		if (!IsDone)
 		{
-			base.gameObject.GetComponent<ScaleTo>().enabled = true;
-			iTween.ScaleTo(base.gameObject, iTween.Hash(new object[]
+			gameObject.GetComponent<ScaleTo>().enabled = true;
+			iTween.ScaleTo(gameObject, iTween.Hash(new object[]
 			{
 				"x",
 				0.60f,
@@ -76,7 +76,7 @@ public class ThermaMeterScript : MonoBehaviour
 				"easetype",
 				iTween.EaseType.linear
 			}));
-			iTween.RotateTo(base.gameObject, iTween.Hash(new object[]
+			iTween.RotateTo(gameObject, iTween.Hash(new object[]
 			{
 				"z",
 				-60.0f,
@@ -85,9 +85,7 @@ public class ThermaMeterScript : MonoBehaviour
 				"easetype",
 				iTween.EaseType.linear
 			}));
-			GameObject gameObject = base.gameObject;
-			Vector3 position = new Vector3(-1.84f, -2.68f, 0f);
-			gameObject.transform.position = position;
+			gameObject.transform.position = new Vector3(-1.84f, -2.68f, 0f);
 		}
 	}
 
@@ -95,18 +93,16 @@ public class ThermaMeterScript : MonoBehaviour
 	{
 		if (!isDragging)
 		{
-			Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f);
-			Vector3 vector = Camera.main.ScreenToWorldPoint(position) + Offset;
-			base.transform.position = vector;
-			if (base.gameObject.GetComponent<BoxCollider>().bounds.Intersects(ThermaMeterPoint.GetComponent<BoxCollider>().bounds))
+			Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f);
+			Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + Offset;
+			transform.position = curPosition;
+			if (gameObject.GetComponent<BoxCollider>().bounds.Intersects(ThermaMeterPoint.GetComponent<BoxCollider>().bounds))
 			{
-				base.gameObject.GetComponent<AudioSource>().enabled = true;
+				gameObject.GetComponent<AudioSource>().enabled = true;
 				IsDone = true;
 				isDragging = true;
 				ThermaMeterPoint.SetActive(false);
-				GameObject gameObject = base.gameObject;
-				Vector3 position2 = new Vector3(-0.19f, 1.45f, 0f);
-				gameObject.transform.position = position2;
+				gameObject.transform.position = new Vector3(-0.19f, 1.45f, 0f);
 				iTween.ScaleTo(ThermoBar.transform.GetChild(0).gameObject, iTween.Hash(new object[]
 				{
 					"y",
@@ -118,7 +114,7 @@ public class ThermaMeterScript : MonoBehaviour
 					"oncomplete",
 					"onComplete",
 					"oncompletetarget",
-					base.gameObject
+					gameObject
 				}));
 			}
 		}
@@ -126,11 +122,9 @@ public class ThermaMeterScript : MonoBehaviour
 
 	public void onComplete()
 	{
-		base.gameObject.GetComponent<AudioSource>().enabled = false;
-		GameObject gameObject = base.gameObject;
-		Vector3 position = new Vector3(-2.49f, -2.68f, 0f);
-		gameObject.transform.position = position;
-		iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+		gameObject.GetComponent<AudioSource>().enabled = false;
+		gameObject.transform.position = new Vector3(-2.49f, -2.68f, 0f);
+		iTween.MoveTo(gameObject, iTween.Hash(new object[]
 		{
 			"x",
 			-5f,
@@ -151,7 +145,7 @@ public class ThermaMeterScript : MonoBehaviour
 			"oncomplete",
 			"onDone",
 			"oncompletetarget",
-			base.gameObject
+			gameObject
 		}));
 		StarParticles.SetActive(true);
 	}
@@ -159,10 +153,8 @@ public class ThermaMeterScript : MonoBehaviour
 	public void onDone()
 	{
 		StarParticles.SetActive(false);
-		GameObject gameObject = base.gameObject;
-		Vector3 position = new Vector3(-8.0f, -2.6f, 0f);
-		gameObject.transform.position = position;
-		base.gameObject.SetActive(false);
+		gameObject.transform.position = new Vector3(-8.0f, -2.6f, 0f);
+		gameObject.SetActive(false);
 		Stetho.GetComponent<Animator>().enabled = true;
 		GameManager.Instance.Stetho = true;
 	}

@@ -33,11 +33,11 @@ public class TissueCheckUpDrag : MonoBehaviour
 		if (!IsDone)
 		{
 			Pbar.SetActive(true);
-			base.gameObject.transform.GetChild(0).gameObject.SetActive(false);
-			base.gameObject.transform.GetChild(1).gameObject.SetActive(true);
-			ScreenPoint = Camera.main.WorldToScreenPoint(base.gameObject.transform.position);
-			Offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f));
-			base.gameObject.GetComponent<ScaleTo>().enabled = false;
+			gameObject.transform.GetChild(0).gameObject.SetActive(false);
+			gameObject.transform.GetChild(1).gameObject.SetActive(true);
+			ScreenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
+			Offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f));
+			gameObject.GetComponent<ScaleTo>().enabled = false;
 		}
 	}
 
@@ -45,14 +45,12 @@ public class TissueCheckUpDrag : MonoBehaviour
 	{
 		if (!IsDone)
 		{
-			base.gameObject.GetComponent<AudioSource>().enabled = false;
+			gameObject.GetComponent<AudioSource>().enabled = false;
 			Pbar.SetActive(false);
-			base.gameObject.transform.GetChild(0).gameObject.SetActive(true);
-			base.gameObject.transform.GetChild(1).gameObject.SetActive(false);
-			GameObject gameObject = base.gameObject;
-			Vector3 position = new Vector3(-1.73f, -2.56f, 0f);
-			gameObject.transform.position = position;
-			base.gameObject.GetComponent<ScaleTo>().enabled = true;
+			gameObject.transform.GetChild(0).gameObject.SetActive(true);
+			gameObject.transform.GetChild(1).gameObject.SetActive(false);
+			gameObject.transform.position = new Vector3(-1.73f, -2.56f, 0f);
+			gameObject.GetComponent<ScaleTo>().enabled = true;
 		}
 	}
 
@@ -60,27 +58,25 @@ public class TissueCheckUpDrag : MonoBehaviour
 	{
 		if (!isDragging)
 		{
-			Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f);
-			Vector3 vector = Camera.main.ScreenToWorldPoint(position) + Offset;
-			base.transform.position = vector;
-			if (base.gameObject.GetComponent<BoxCollider>().bounds.Intersects(TubeEffect.GetComponent<BoxCollider>().bounds) && TubeEffect.GetComponent<BoxCollider>().enabled)
+			Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f);
+			Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + Offset;
+			transform.position = curPosition;
+			if (gameObject.GetComponent<BoxCollider>().bounds.Intersects(TubeEffect.GetComponent<BoxCollider>().bounds) && TubeEffect.GetComponent<BoxCollider>().enabled)
 			{
-				base.gameObject.GetComponent<AudioSource>().enabled = true;
+				gameObject.GetComponent<AudioSource>().enabled = true;
 				TubeEffect.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, TubeEffect.GetComponent<tk2dSprite>().color.a - 0.005f);
 				Pbar.transform.GetChild(0).transform.localScale = new Vector3(1f, Pbar.transform.GetChild(0).transform.localScale.y + 0.005f, 1f);
 				if (Mathf.FloorToInt(Pbar.transform.GetChild(0).transform.localScale.y + 0.005f) == 1)
 				{
-					base.gameObject.GetComponent<AudioSource>().enabled = false;
+					gameObject.GetComponent<AudioSource>().enabled = false;
 					isDragging = true;
 					IsDone = true;
 					BaloonParticles.SetActive(true);
 					Pbar.SetActive(false);
 					NextButton.SetActive(true);
-					base.gameObject.transform.GetChild(0).gameObject.SetActive(true);
-					base.gameObject.transform.GetChild(1).gameObject.SetActive(false);
-					GameObject gameObject = base.gameObject;
-					Vector3 position2 = new Vector3(-2.18f, -2.56f, 0f);
-					gameObject.transform.position = position2;
+					gameObject.transform.GetChild(0).gameObject.SetActive(true);
+					gameObject.transform.GetChild(1).gameObject.SetActive(false);
+					gameObject.transform.position = new Vector3(-2.18f, -2.56f, 0f);
 					iTween.MoveTo(Tray, iTween.Hash(new object[]
 					{
 						"x",
@@ -90,7 +86,7 @@ public class TissueCheckUpDrag : MonoBehaviour
 						"easetype",
 						iTween.EaseType.linear
 					}));
-					iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+					iTween.MoveTo(gameObject, iTween.Hash(new object[]
 					{
 						"x",
 						-8f,

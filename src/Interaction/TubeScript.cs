@@ -34,7 +34,7 @@ public class TubeScript : MonoBehaviour
 		if (!IsDone)
 		{
 			TubePointer.SetActive(true);
-			iTween.RotateTo(base.gameObject, iTween.Hash(new object[]
+			iTween.RotateTo(gameObject, iTween.Hash(new object[]
 			{
 				"z",
 				-33.27f,
@@ -43,10 +43,10 @@ public class TubeScript : MonoBehaviour
 				"easetype",
 				iTween.EaseType.linear
 			}));
-			ScreenPoint = Camera.main.WorldToScreenPoint(base.gameObject.transform.position);
-			base.gameObject.GetComponent<ScaleTo>().enabled = false;
-			base.gameObject.transform.localScale = new Vector3(0.60f, 0.60f, 0.60f);
-			Offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f));
+			ScreenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
+			gameObject.GetComponent<ScaleTo>().enabled = false;
+			gameObject.transform.localScale = new Vector3(0.60f, 0.60f, 0.60f);
+			Offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f));
 		}
 	}
 
@@ -55,8 +55,8 @@ public class TubeScript : MonoBehaviour
 		if (!IsDone)
 		{
 			TubePointer.SetActive(false);
-			base.gameObject.GetComponent<ScaleTo>().enabled = true;
-			iTween.RotateTo(base.gameObject, iTween.Hash(new object[]
+			gameObject.GetComponent<ScaleTo>().enabled = true;
+			iTween.RotateTo(gameObject, iTween.Hash(new object[]
 			{
 				"z",
 				0f,
@@ -65,9 +65,7 @@ public class TubeScript : MonoBehaviour
 				"easetype",
 				iTween.EaseType.linear
 			}));
-			GameObject gameObject = base.gameObject;
-			Vector3 position = new Vector3(-1.78f, -2.68f, 0f);
-			gameObject.transform.position = position;
+			gameObject.transform.position = new Vector3(-1.78f, -2.68f, 0f);
 		}
 	}
 
@@ -75,18 +73,16 @@ public class TubeScript : MonoBehaviour
 	{
 		if (!isDragging)
 		{
-			Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f);
-			Vector3 vector = Camera.main.ScreenToWorldPoint(position) + Offset;
-			base.transform.position = vector;
-			if (base.gameObject.GetComponent<BoxCollider>().bounds.Intersects(TubePoint.GetComponent<BoxCollider>().bounds) && TubePoint.GetComponent<BoxCollider>().enabled)
+			Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f);
+			Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + Offset;
+			transform.position = curPosition;
+			if (gameObject.GetComponent<BoxCollider>().bounds.Intersects(TubePoint.GetComponent<BoxCollider>().bounds) && TubePoint.GetComponent<BoxCollider>().enabled)
 			{
 				TubePointer.SetActive(false);
-				base.gameObject.GetComponent<AudioSource>().enabled = true;
+				gameObject.GetComponent<AudioSource>().enabled = true;
 				IsDone = true;
 				isDragging = true;
-				GameObject gameObject = base.gameObject;
-				Vector3 position2 = new Vector3(-0.4f, -2.03f, 0f);
-				gameObject.transform.position = position2;
+				gameObject.transform.position = new Vector3(-0.4f, -2.03f, 0f);
 				iTween.ScaleTo(TubePoint, iTween.Hash(new object[]
 				{
 					"x",
@@ -105,11 +101,11 @@ public class TubeScript : MonoBehaviour
 
 	public void OnDone()
 	{
-		base.gameObject.GetComponent<AudioSource>().enabled = false;
+		gameObject.GetComponent<AudioSource>().enabled = false;
 		StarParticles.SetActive(true);
 		Spray.GetComponent<Animator>().enabled = true;
 		GameManager.Instance.Spray = true;
-		iTween.RotateTo(base.gameObject, iTween.Hash(new object[]
+		iTween.RotateTo(gameObject, iTween.Hash(new object[]
 		{
 			"z",
 			0f,
@@ -118,10 +114,8 @@ public class TubeScript : MonoBehaviour
 			"easetype",
 			iTween.EaseType.linear
 		}));
-		GameObject gameObject = base.gameObject;
-		Vector3 position = new Vector3(-2.35f, -2.68f, 0f);
-		gameObject.transform.position = position;
-		iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+		gameObject.transform.position = new Vector3(-2.35f, -2.68f, 0f);
+		iTween.MoveTo(gameObject, iTween.Hash(new object[]
 		{
 			"x",
 			-5f,
@@ -141,16 +135,14 @@ public class TubeScript : MonoBehaviour
 			"oncomplete",
 			"onDone",
 			"oncompletetarget",
-			base.gameObject
+			gameObject
 		}));
 	}
 
 	public void onDone()
 	{
 		StarParticles.SetActive(false);
-		GameObject gameObject = base.gameObject;
-		Vector3 position = new Vector3(-8.0f, -2.6f, 0f);
-		gameObject.transform.position = position;
-		base.gameObject.SetActive(false);
+		gameObject.transform.position = new Vector3(-8.0f, -2.6f, 0f);
+		gameObject.SetActive(false);
 	}
 }

@@ -31,8 +31,8 @@ public class DragMask : MonoBehaviour
 	{
 		if (!iscollide)
 		{
-			screenPoint = Camera.main.WorldToScreenPoint(base.gameObject.transform.position);
-			offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f));
+			screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
+			offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f));
 			if (!isbaby)
 			{
 				Pointer.transform.position = new Vector3(0.05f, 1.90f, 0f);
@@ -41,9 +41,9 @@ public class DragMask : MonoBehaviour
 			{
 				Pointer.transform.position = new Vector3(0.05f, 1.40f, 0f);
 			}
-			base.gameObject.transform.localScale = new Vector3(1f, 1f, 0f);
+			gameObject.transform.localScale = new Vector3(1f, 1f, 0f);
 			Pointer.SetActive(true);
-			base.gameObject.GetComponent<ScaleTo>().enabled = false;
+			gameObject.GetComponent<ScaleTo>().enabled = false;
 		}
 	}
 
@@ -53,13 +53,13 @@ public class DragMask : MonoBehaviour
 		{
 			if (isbaby)
 			{
-				iTween.MoveTo(base.gameObject, new Vector3(0f, -3.71f, 0f), 0.2f);
+				iTween.MoveTo(gameObject, new Vector3(0f, -3.71f, 0f), 0.2f);
 			}
 			else
 			{
-				iTween.MoveTo(base.gameObject, new Vector3(-1.73f, -2.88f, 0f), 0.2f);
+				iTween.MoveTo(gameObject, new Vector3(-1.73f, -2.88f, 0f), 0.2f);
 			}
-			base.gameObject.GetComponent<ScaleTo>().enabled = true;
+			gameObject.GetComponent<ScaleTo>().enabled = true;
 			Pointer.SetActive(false);
 		}
 	}
@@ -68,9 +68,9 @@ public class DragMask : MonoBehaviour
 	{
 		if (!isDrag)
 		{
-			Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f);
-			Vector3 vector = Camera.main.ScreenToWorldPoint(position) + offset;
-			base.transform.position = vector;
+			Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f);
+			Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
+			transform.position = curPosition;
 			if (MaskCollider.GetComponent<BoxCollider>().bounds.Intersects(Pointer.GetComponent<BoxCollider>().bounds))
 			{
 				isDrag = true;
@@ -81,17 +81,13 @@ public class DragMask : MonoBehaviour
 				EyeBlinking.GetComponent<MeshRenderer>().enabled = true;
 				if (!isbaby)
 				{
-					GameObject gameObject = base.gameObject;
-					Vector3 position2 = new Vector3(0.02f, 1.40f, 0f);
-					gameObject.transform.position = position2;
+					gameObject.transform.position = new Vector3(0.02f, 1.40f, 0f);
 				}
 				else
 				{
-					GameObject gameObject2 = base.gameObject;
-					Vector3 position3 = new Vector3(0.03f, 0.48f, 0f);
-					gameObject2.transform.position = position3;
+					gameObject.transform.position = new Vector3(0.03f, 0.48f, 0f);
 				}
-				base.gameObject.transform.localScale = new Vector3(0.90f, 0.90f, 0f);
+				gameObject.transform.localScale = new Vector3(0.90f, 0.90f, 0f);
 				Invoke("onComplete", 2.5f);
 			}
 		}
@@ -139,7 +135,7 @@ public class DragMask : MonoBehaviour
 			}));
 		}
 		EyeBlinking.GetComponent<Animator>().enabled = true;
-		iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+		iTween.MoveTo(gameObject, iTween.Hash(new object[]
 		{
 			"x",
 			-6.27,
