@@ -16,15 +16,14 @@ public class Emergency : MonoBehaviour
 	private void Start()
 	{
 		RALNELOR.Instance.LogEvent("EmergencyScene");
-		iTween.RotateTo(WeightClock.transform.GetChild(0).gameObject, iTween.Hash(new object[]
-		{
+		iTween.RotateTo(WeightClock.transform.GetChild(0).gameObject, iTween.Hash(
 			"z",
 			200f,
 			"time",
 			5f,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		Invoke("PopUp", 5f);
 	}
 

@@ -64,15 +64,14 @@ public class BananaDrag : MonoBehaviour
 					GameManager.Instance.FruitEatCount = 0;
 				}
 				gameObject.SetActive(false);
-				iTween.MoveTo(gameObject, iTween.Hash(new object[]
-				{
+				iTween.MoveTo(gameObject, iTween.Hash(
 					"x",
 					7f,
 					"time",
 					0f,
 					"easetype",
 					iTween.EaseType.linear
-				}));
+				));
 				BananaObj.GetComponent<Animator>().enabled = true;
 				Character1.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = true;
 				for (int i = 0; i < Allfruits.Length; i++)
@@ -92,15 +91,14 @@ public class BananaDrag : MonoBehaviour
 		}
 		StarParticles.SetActive(true);
 		Character1.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = false;
-		iTween.MoveTo(BananaObj, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(BananaObj, iTween.Hash(
 			"x",
 			-7f,
 			"time",
 			0.5f,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		Invoke("OnComplete", 1f);
 	}
 

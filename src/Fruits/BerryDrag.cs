@@ -64,15 +64,14 @@ public class BerryDrag : MonoBehaviour
 					GameManager.Instance.FruitEatCount = 0;
 				}
 				gameObject.SetActive(false);
-				iTween.MoveTo(gameObject, iTween.Hash(new object[]
-				{
+				iTween.MoveTo(gameObject, iTween.Hash(
 					"x",
 					7f,
 					"time",
 					0f,
 					"easetype",
 					iTween.EaseType.linear
-				}));
+				));
 				BerryObj.GetComponent<Animator>().enabled = true;
 				Character1.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = true;
 				for (int i = 0; i < Allfruits.Length; i++)
@@ -91,15 +90,14 @@ public class BerryDrag : MonoBehaviour
 			Allfruits[i].GetComponent<BoxCollider>().enabled = true;
 		}
 		Character1.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = false;
-		iTween.MoveTo(BerryObj, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(BerryObj, iTween.Hash(
 			"x",
 			-7f,
 			"time",
 			0.5f,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		StarParticles.SetActive(true);
 		Invoke("OnComplete", 1f);
 	}

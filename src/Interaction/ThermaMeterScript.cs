@@ -32,8 +32,7 @@ public class ThermaMeterScript : MonoBehaviour
 	{
 		if (!IsDone)
 		{
-			iTween.ScaleTo(gameObject, iTween.Hash(new object[]
-			{
+			iTween.ScaleTo(gameObject, iTween.Hash(
 				"x",
 				0.60f,
 				"y",
@@ -42,16 +41,15 @@ public class ThermaMeterScript : MonoBehaviour
 				0.10f,
 				"easetype",
 				iTween.EaseType.linear
-			}));
-			iTween.RotateTo(gameObject, iTween.Hash(new object[]
-			{
+			));
+			iTween.RotateTo(gameObject, iTween.Hash(
 				"z",
 				0f,
 				"time",
 				0.5f,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			ThermaMeterPoint.SetActive(true);
 			gameObject.GetComponent<ScaleTo>().enabled = false;
 			ScreenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
@@ -65,8 +63,7 @@ public class ThermaMeterScript : MonoBehaviour
 		if (!IsDone)
 		{
 			gameObject.GetComponent<ScaleTo>().enabled = true;
-			iTween.ScaleTo(gameObject, iTween.Hash(new object[]
-			{
+			iTween.ScaleTo(gameObject, iTween.Hash(
 				"x",
 				0.60f,
 				"y",
@@ -75,16 +72,15 @@ public class ThermaMeterScript : MonoBehaviour
 				0.10f,
 				"easetype",
 				iTween.EaseType.linear
-			}));
-			iTween.RotateTo(gameObject, iTween.Hash(new object[]
-			{
+			));
+			iTween.RotateTo(gameObject, iTween.Hash(
 				"z",
 				-60.0f,
 				"time",
 				0.5f,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			gameObject.transform.position = new Vector3(-1.84f, -2.68f, 0f);
 		}
 	}
@@ -103,8 +99,7 @@ public class ThermaMeterScript : MonoBehaviour
 				isDragging = true;
 				ThermaMeterPoint.SetActive(false);
 				gameObject.transform.position = new Vector3(-0.19f, 1.45f, 0f);
-				iTween.ScaleTo(ThermoBar.transform.GetChild(0).gameObject, iTween.Hash(new object[]
-				{
+				iTween.ScaleTo(ThermoBar.transform.GetChild(0).gameObject, iTween.Hash(
 					"y",
 					1f,
 					"time",
@@ -115,7 +110,7 @@ public class ThermaMeterScript : MonoBehaviour
 					"onComplete",
 					"oncompletetarget",
 					gameObject
-				}));
+				));
 			}
 		}
 	}
@@ -124,18 +119,16 @@ public class ThermaMeterScript : MonoBehaviour
 	{
 		gameObject.GetComponent<AudioSource>().enabled = false;
 		gameObject.transform.position = new Vector3(-2.49f, -2.68f, 0f);
-		iTween.MoveTo(gameObject, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(gameObject, iTween.Hash(
 			"x",
 			-5f,
 			"time",
 			0.5f,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		ThermoBar.SetActive(false);
-		iTween.MoveTo(Tray, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(Tray, iTween.Hash(
 			"x",
 			-5f,
 			"time",
@@ -146,7 +139,7 @@ public class ThermaMeterScript : MonoBehaviour
 			"onDone",
 			"oncompletetarget",
 			gameObject
-		}));
+		));
 		StarParticles.SetActive(true);
 	}
 

@@ -77,24 +77,22 @@ public class TissueCheckUpDrag : MonoBehaviour
 					gameObject.transform.GetChild(0).gameObject.SetActive(true);
 					gameObject.transform.GetChild(1).gameObject.SetActive(false);
 					gameObject.transform.position = new Vector3(-2.18f, -2.56f, 0f);
-					iTween.MoveTo(Tray, iTween.Hash(new object[]
-					{
+					iTween.MoveTo(Tray, iTween.Hash(
 						"x",
 						-8f,
 						"time",
 						0.5f,
 						"easetype",
 						iTween.EaseType.linear
-					}));
-					iTween.MoveTo(gameObject, iTween.Hash(new object[]
-					{
+					));
+					iTween.MoveTo(gameObject, iTween.Hash(
 						"x",
 						-8f,
 						"time",
 						0.5f,
 						"easetype",
 						iTween.EaseType.linear
-					}));
+					));
 				}
 			}
 		}

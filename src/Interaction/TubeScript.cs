@@ -34,15 +34,14 @@ public class TubeScript : MonoBehaviour
 		if (!IsDone)
 		{
 			TubePointer.SetActive(true);
-			iTween.RotateTo(gameObject, iTween.Hash(new object[]
-			{
+			iTween.RotateTo(gameObject, iTween.Hash(
 				"z",
 				-33.27f,
 				"time",
 				0.5f,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			ScreenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
 			gameObject.GetComponent<ScaleTo>().enabled = false;
 			gameObject.transform.localScale = new Vector3(0.60f, 0.60f, 0.60f);
@@ -56,15 +55,14 @@ public class TubeScript : MonoBehaviour
 		{
 			TubePointer.SetActive(false);
 			gameObject.GetComponent<ScaleTo>().enabled = true;
-			iTween.RotateTo(gameObject, iTween.Hash(new object[]
-			{
+			iTween.RotateTo(gameObject, iTween.Hash(
 				"z",
 				0f,
 				"time",
 				0.5f,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 			gameObject.transform.position = new Vector3(-1.78f, -2.68f, 0f);
 		}
 	}
@@ -83,8 +81,7 @@ public class TubeScript : MonoBehaviour
 				IsDone = true;
 				isDragging = true;
 				gameObject.transform.position = new Vector3(-0.4f, -2.03f, 0f);
-				iTween.ScaleTo(TubePoint, iTween.Hash(new object[]
-				{
+				iTween.ScaleTo(TubePoint, iTween.Hash(
 					"x",
 					1f,
 					"y",
@@ -93,7 +90,7 @@ public class TubeScript : MonoBehaviour
 					3f,
 					"easetype",
 					iTween.EaseType.linear
-				}));
+				));
 				Invoke("OnDone", 3f);
 			}
 		}
@@ -105,27 +102,24 @@ public class TubeScript : MonoBehaviour
 		StarParticles.SetActive(true);
 		Spray.GetComponent<Animator>().enabled = true;
 		GameManager.Instance.Spray = true;
-		iTween.RotateTo(gameObject, iTween.Hash(new object[]
-		{
+		iTween.RotateTo(gameObject, iTween.Hash(
 			"z",
 			0f,
 			"time",
 			0.5f,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		gameObject.transform.position = new Vector3(-2.35f, -2.68f, 0f);
-		iTween.MoveTo(gameObject, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(gameObject, iTween.Hash(
 			"x",
 			-5f,
 			"time",
 			0.5f,
 			"easetype",
 			iTween.EaseType.linear
-		}));
-		iTween.MoveTo(Tray, iTween.Hash(new object[]
-		{
+		));
+		iTween.MoveTo(Tray, iTween.Hash(
 			"x",
 			-8f,
 			"time",
@@ -136,7 +130,7 @@ public class TubeScript : MonoBehaviour
 			"onDone",
 			"oncompletetarget",
 			gameObject
-		}));
+		));
 	}
 
 	public void onDone()

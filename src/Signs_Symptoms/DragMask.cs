@@ -100,50 +100,46 @@ public class DragMask : MonoBehaviour
 			AdsCalling.Instance.ShowInterstitial();
 			if (Scroller != null)
 			{
-				iTween.MoveTo(Scroller, iTween.Hash(new object[]
-				{
+				iTween.MoveTo(Scroller, iTween.Hash(
 					"x",
 					-6.27,
 					"time",
 					0.5f,
 					"easetype",
 					iTween.EaseType.linear
-				}));
+				));
 			}
 			ECG.GetComponent<Animator>().enabled = true;
 			GameManager.Instance.EcgScreen = true;
-			iTween.MoveTo(Tray, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(Tray, iTween.Hash(
 				"x",
 				-6.27f,
 				"time",
 				0.5f,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 		}
 		else
 		{
-			iTween.MoveTo(ECG, iTween.Hash(new object[]
-			{
+			iTween.MoveTo(ECG, iTween.Hash(
 				"x",
 				0f,
 				"time",
 				0.5f,
 				"easetype",
 				iTween.EaseType.linear
-			}));
+			));
 		}
 		EyeBlinking.GetComponent<Animator>().enabled = true;
-		iTween.MoveTo(gameObject, iTween.Hash(new object[]
-		{
+		iTween.MoveTo(gameObject, iTween.Hash(
 			"x",
 			-6.27,
 			"time",
 			0.5f,
 			"easetype",
 			iTween.EaseType.linear
-		}));
+		));
 		StarParticle.SetActive(false);
 		StarParticle.SetActive(true);
 	}
